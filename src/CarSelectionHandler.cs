@@ -249,7 +249,7 @@ public class CarSelectionHandler : MonoBehaviour
                 }
                 else if (_btnName == "ShareToUnlock")
                 {
-                    FacebookHandler.Instance.Share();
+                    ExternalInterfaceHandler.Instance.OnExternalCallFromGame(eBUTTON_CALL_STATE.FBShare, OnShareSuccess);
                 }
                 break;
         }

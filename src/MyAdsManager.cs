@@ -166,7 +166,7 @@ public class MyAdsManager : MonoBehaviour
 	/// <param name="CurrentLevel">Current level.</param>
 	public void LevelFailAd(int CurrentLevel){
 		if (Application.platform == RuntimePlatform.Android && AdsManager.Instance != null) {
-			AdsManager.Instance.SetStatusWithDelay (ReachedPage.LevelComplete, AdsManager.Instance.levelFailAdDelay);
+			AdsManager.Instance.SetStatusWithDelay (ReachedPage.LevelFail, AdsManager.Instance.levelFailAdDelay);
 		}
 	}
 		

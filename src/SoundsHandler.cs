@@ -89,8 +89,8 @@ public class SoundsHandler : MonoBehaviour
 		case eEffectSoundSource.LevelComplete:
 			PlayLevelComplete ();
 			break;
-		// The Drone effect plays the _Blast clip.
-		case eEffectSoundSource.Drone:
+		// The DroneBlast effect plays the _Blast clip.
+		case eEffectSoundSource.DroneBlast:
 			PlayBlast ();
 			break;
 		}

@@ -94,7 +94,7 @@ public class UIHandler : MonoBehaviour
 				}
 				break;
 			}
-		case eGAMESTATE.LevelFail:
+		case eGAMESTATE.LevelFailed:
 			{
 				//------------
 				if (_btnName == "Retry") {
@@ -135,7 +135,7 @@ public class UIHandler : MonoBehaviour
 					ExternalInterfaceHandler.Instance.OnExternalCallFromGame (eBUTTON_CALL_STATE.UnlockAllLevels_Character, InAppPurchaseCallback);														}
 				break;
 			}
-		case eGAMESTATE.Pause:
+		case eGAMESTATE.PauseMenu:
 			{
 				if (_btnName == "Resume") {
 					OnResumeClick ();
@@ -270,7 +270,7 @@ public class UIHandler : MonoBehaviour
 	public void ShowPause ()
 	{
 		GameController.Instance.OnPause ();
-		StaticVariables.mGameState = eGAMESTATE.Pause;
+		StaticVariables.mGameState = eGAMESTATE.PauseMenu;
 		obj_Pause.SetActive (true);
 	}
 
@@ -326,7 +326,7 @@ public class UIHandler : MonoBehaviour
 	{
 		StaticVariables.mGameState = eGAMESTATE.None;
 		obj_LF.SetActive (true);
-		StartCoroutine (obj_LF.GetComponent<LevelFailAnimation> ().EntryAnimation (eGAMESTATE.LevelFail));
+		StartCoroutine (obj_LF.GetComponent<LevelFailAnimation> ().EntryAnimation (eGAMESTATE.LevelFailed));
 		CheckForButtonVisibility();
 	}
 	//	-----------

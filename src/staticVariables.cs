@@ -19,6 +19,81 @@ public enum eGAMESTATE
     Menu,
     CarSelection,
     PauseAnimation,
+    None,
+    Instruction,
+    RetriveLevel,
+    Settings,
+    Store,
+    Shop,
+    Credits,
+    FreeCash,
+}
+public enum eBUTTON_CALL_STATE
+{
+    None,
+    HideGPlus,
+    ShowGPlus,
+    PromoCode,
+    ResumeVideoAds,
+    RewardVideoAds,
+    CoinVideoAds,
+    CharacterUnlockVideoAds,
+    CoinPack1,
+    CoinPack2,
+    CoinPack3,
+    CoinPack4,
+    CoinPack5,
+    CoinPack6,
+    CoinPack7,
+    CoinPack8,
+    CoinPack9,
+    CoinPack10,
+    Discount,
+    RemoveAds,
+    UnlockAllCharacter,
+    UnlockAllLevels,
+    UnlockAllLevels_Character,
+    UnlockAssaultUpgrades,
+    UnlockSniperUpgrades,
+    ResumeInApp,
+    DownloadGame_FreeCash,
+    MoreGames,
+    FBShare,
+    FBLike,
+    FreeCash_FB,
+    FreeCash_Insta,
+    FreeCash_twitter,
+    FreeCash_Youtube,
+    Rate,
+    SignIn,
+    ShowAchievement,
+    ShowLeaderboard,
+    SubmitScore,
+    SubmitAchievement,
+}
+public enum eADS_STATE
+{
+    GamePlay,
+    LevelComplete,
+    LevelFailed,
+    Menu,
+}
+/// <summary>
+/// Indexes SoundsHandler._BGSounds, so the clips follow this order.
+/// </summary>
+public enum eBGSoundSource
+{
+    Menu,
+    Theme1,
+    Theme2,
+    NOSound,
+}
+public enum eEffectSoundSource
+{
+    Button,
+    LevelFail,
+    LevelComplete,
+    DroneBlast,
 }
 /// <summary>
 /// Game-wide state. Properties backed by PlayerPrefs persist on the device; plain fields reset on
