@@ -90,9 +90,12 @@ public class GameSceneTests : GameTest
 		Run("trigger Coin1", "wait 4", "trigger EndPoint");
 		int extra = UIHandler.Instance.iTotalExtraRewards;
 		Assert.Contains("sound: LevelComplete", Output);
+		Run("wait 0.3");
+		Assert.Equal(3, Engine.objects.Count(g => g.name == "Fireworks(Clone)"));
 		Assert.False(Car().GetComponent<RCC_CarControllerV3>().canControl);
 		Assert.Equal(1f, Car(true).GetComponent<Rigidbody>().drag);
-		Run("wait 3.1");
+		Run("wait 2.8");
+		Assert.Equal(0, Engine.objects.Count(g => g.name == "Fireworks(Clone)"));
 		Assert.Equal(-8f, Find("CameraRig").transform.localPosition.z);
 		int seconds = GameTimerHandler.Instance.iLevelTime;
 		int rewards = 1000 - 5 * seconds + 100 + extra;

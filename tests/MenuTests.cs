@@ -187,6 +187,7 @@ public class MenuTests : GameTest
 		Purchaser.paid = true;
 		Run("MenuHandler.OnButtonClick Buy5");
 		Assert.Equal(1100 + 110500, StaticVariables.iTotalCoins);
+		Assert.Contains("purchase coins_5: paid", Output);
 		Assert.Contains("toast: Congratulations! 110500 Coins added Successfully!", Output);
 	}
 

@@ -137,7 +137,7 @@ public class PartTests : GameTest
 		Run("BtnAct_AdsRelated.Call_RateGame", "BtnAct_AdsRelated.Call_MoreGames", "BtnAct_AdsRelated.Call_FBLike", "BtnAct_AdsRelated.Call_FbShare",
 			"BtnAct_AdsRelated.Call_AchShow", "BtnAct_AdsRelated.Call_LbShow", "BtnAct_AdsRelated.Call_PromoCode", "BtnAct_AdsRelated.Call_PuchaseCheck 8");
 		Assert.True(AdsManager.Instance.IsRated);
-		foreach (string line in new[] { "open URL market://details?id=this.game", "open URL market://search", "facebook: shared", "play games: achievements", "play games: leaderboard", "dialog: promo code", "purchase remove_ads: not paid" }) {
+		foreach (string line in new[] { "open URL market://details?id=this.game", "open URL market://search", "open URL https://www.facebook.com/", "facebook: shared", "play games: achievements", "play games: leaderboard", "dialog: promo code", "purchase remove_ads: not paid" }) {
 			Assert.Contains(line, Output);
 		}
 	}
