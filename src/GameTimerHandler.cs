@@ -6,8 +6,8 @@ using UnityEngine;
 public class GameTimerHandler : MonoBehaviour {
 
 	public static GameTimerHandler Instance;
-	public int iLevelTime;
 	float fPlayTime;
+	public int iLevelTime { get { return Mathf.FloorToInt (fPlayTime); } }
 
 	void Awake() {
 		Instance = this;
@@ -16,7 +16,6 @@ public class GameTimerHandler : MonoBehaviour {
 	void Update() {
 		if (StaticVariables.mGameState == eGAMESTATE.GamePlay) {
 			fPlayTime += Time.deltaTime;
-			iLevelTime = Mathf.FloorToInt (fPlayTime);
 		}
 	}
 }

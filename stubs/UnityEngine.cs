@@ -87,7 +87,6 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
@@ -121,7 +120,6 @@ namespace UnityEngine
 		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
 		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
 		public T[] GetComponentsInChildren<T>() { return transform.Hierarchy().Where(t => t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components).OfType<T>().ToArray(); }
-		public bool CompareTag(string t) { return tag == t; }
 
 		public void SendMessage(string method, object value = null)
 		{
@@ -143,10 +141,8 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return owner; } internal set { owner = value; } }
 		public Transform transform { get { return owner.transform; } }
-		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return owner.GetComponentsInChildren<T>(); }
 		public bool CompareTag(string t) { return owner.tag == t; }
 	}
@@ -171,19 +167,16 @@ namespace UnityEngine
 	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
-		internal Stack<IEnumerator> routines = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal float resumeAt;
 		internal int resumeFrame;
-		internal Coroutine waitFor;
-		internal bool done;
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			Coroutine co = new Coroutine { owner = this };
-			co.routines.Push(routine);
+			Coroutine co = new Coroutine { owner = this, routine = routine };
 			Engine.coroutines.Add(co);
 			Engine.Step(co);
 			return co;
@@ -264,7 +257,7 @@ namespace UnityEngine
 	public static class Engine
 	{
 		public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
-		public static string sceneName = "";
+		internal static string sceneName = "";
 		internal static string pendingScene;
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<Coroutine> coroutines = new List<Coroutine>();
@@ -327,7 +320,7 @@ namespace UnityEngine
 				}
 			}
 			foreach (Coroutine co in coroutines.ToArray()) {
-				if (!co.done && co.resumeFrame < frame && co.resumeAt <= Time.time + 1e-4f && (co.waitFor == null || co.waitFor.done)) {
+				if (coroutines.Contains(co) && co.resumeFrame < frame && co.resumeAt <= Time.time + 1e-4f) {
 					Step(co);
 				}
 			}
@@ -357,34 +350,17 @@ namespace UnityEngine
 		{
 			co.resumeFrame = frame;
 			co.resumeAt = 0f;
-			co.waitFor = null;
-			while (co.routines.Count > 0) {
-				IEnumerator r = co.routines.Peek();
-				bool more;
-				try {
-					more = r.MoveNext();
-				} catch (Exception e) {
-					Debug.LogError(e.GetType().Name + " in a coroutine of " + co.owner.GetType().Name + ": " + e.Message);
-					co.routines.Clear();
-					break;
-				}
-				if (!more) {
-					co.routines.Pop();
-					continue;
-				}
-				if (r.Current is IEnumerator nested) {
-					co.routines.Push(nested);
-					continue;
-				}
-				if (r.Current is WaitForSeconds w) {
-					co.resumeAt = Time.time + w.seconds;
-				} else if (r.Current is Coroutine other) {
-					co.waitFor = other;
-				}
-				return;
+			bool more = false;
+			try {
+				more = co.routine.MoveNext();
+			} catch (Exception e) {
+				Debug.LogError(e.GetType().Name + " in a coroutine of " + co.owner.GetType().Name + ": " + e.Message);
 			}
-			co.done = true;
-			coroutines.Remove(co);
+			if (!more) {
+				coroutines.Remove(co);
+			} else if (co.routine.Current is WaitForSeconds w) {
+				co.resumeAt = Time.time + w.seconds;
+			}
 		}
 
 		internal static void Serialize(Component c)
@@ -532,10 +508,7 @@ namespace UnityEngine
 			ParameterInfo[] ps = m.GetParameters();
 			object[] args = ps.Length == 0 ? null : new object[] { value == null || ps[0].ParameterType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, ps[0].ParameterType, CultureInfo.InvariantCulture) };
 			try {
-				object result = m.Invoke(c, args);
-				if (result is IEnumerator routine && c is MonoBehaviour mb) {
-					mb.StartCoroutine(routine);
-				}
+				m.Invoke(c, args);
 			} catch (TargetInvocationException e) {
 				Debug.LogError(e.InnerException.GetType().Name + " in " + key + ": " + e.InnerException.Message);
 			}
@@ -565,7 +538,6 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 1e-9f; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
