@@ -1,6 +1,6 @@
 // The Unity player's part: builds the kept plug-in object and what each scene would hold, runs the
 // frame loop of the engine stand-in, and turns typed lines into button calls, presses, triggers,
-// the chain's break and waits.
+// the chain's break, the gas and brake pedals and waits.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -70,6 +70,12 @@ public static class Program
 			break;
 		case "break":
 			Object.FindObjectOfType<JointBrokenScript>().gameObject.SendMessage("OnJointBreak", 25000f);
+			break;
+		case "gas":
+			StaticVariables.b_IsMove = arg == "on";
+			break;
+		case "brake":
+			StaticVariables.b_IsBreak = arg == "on";
 			break;
 		default:
 			Call(parts[0], arg);

@@ -37,11 +37,12 @@ public class GameSceneTests : GameTest
 		Assert.Equal(750f, Car().GetComponent<RCC_CarControllerV3>().engineTorque);
 		Assert.Equal(20f, Car(true).GetComponent<RCC_CarControllerV3>().maxspeed);
 		Assert.Equal(0f, ai.maximumSpeed);
-		StaticVariables.b_IsMove = true;
-		StaticVariables.b_IsBreak = true;
-		Run("wait 0.1");
+		Run("gas on", "brake on", "wait 1");
 		Assert.Equal(17f, ai.maximumSpeed);
 		Assert.True(ai.inBrakeZone);
+		Run("gas off", "brake off", "wait 5");
+		Assert.InRange(ai.maximumSpeed, 0.01f, 1f);
+		Assert.False(ai.inBrakeZone);
 
 		StaticVariables.iUnlockedLevels = 3;
 		Run("UIHandler.OnButtonClick Pause", "UIHandler.OnButtonClick Retry", "wait 2");
