@@ -18,7 +18,7 @@ public class AchievementHandler : MonoBehaviour
             Instance = this;
         }
     }
-    void OnDisbale()
+    void OnDisable()
     {
         if (Instance)
         {

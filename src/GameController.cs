@@ -19,7 +19,7 @@ public class GameController : MonoBehaviour {
 		}
 	}
 
-	void OnDisbale() {
+	void OnDisable() {
 		if (Instance) {
 			Instance = null;
 		}

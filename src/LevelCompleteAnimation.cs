@@ -106,7 +106,7 @@ public class LevelCompleteAnimation : MonoBehaviour {
 		obj_CenterFade.alpha = Val;
 	}
 	
-	public void UpdateTimerVal(int val)
+	public void UpdateTimerVal(float val)
 	{
 		// Shows whole seconds as m:ss; for example, 125 shows "2:05".
 		int seconds 	= Mathf.FloorToInt(val % 60f);

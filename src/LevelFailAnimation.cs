@@ -90,7 +90,7 @@ public class LevelFailAnimation : MonoBehaviour {
         obj_CenterFade.alpha = Val;
     }
 
-    public void UpdateTimerVal(int val)
+    public void UpdateTimerVal(float val)
     {
         // Shows whole seconds as m:ss; for example, 125 shows "2:05".
         int seconds = Mathf.FloorToInt(val % 60f);

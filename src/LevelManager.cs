@@ -24,7 +24,7 @@ public class LevelManager : MonoBehaviour {
 		
 	}
 	
-	void OnDisbale() {
+	void OnDisable() {
 		if (Instance) {
 			Instance = null;
 		}

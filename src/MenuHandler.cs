@@ -78,9 +78,9 @@ public class MenuHandler : MonoBehaviour
         }
     }
     /// <summary>
-    /// Unity calls only OnDisable, so this method is not invoked by the engine under this name.
+    /// Clears Instance while this object is disabled; OnEnable fills it in again.
     /// </summary>
-    private void OnDisbale()
+    private void OnDisable()
     {
         if (Instance)
         {

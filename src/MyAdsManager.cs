@@ -153,11 +153,11 @@ public class MyAdsManager : MonoBehaviour
 			if (AdsManager.Instance != null) {
 				// Status is applied after levelCompleteAdDelay rather than immediately.
 				AdsManager.Instance.SetStatusWithDelay (ReachedPage.LevelComplete, AdsManager.Instance.levelCompleteAdDelay);
-			}
 
-			// The completed level is passed on with both the share and the rate prompt.
-			AdsManager.Instance.ShowShareDialog (CurrentLevel);
-			AdsManager.Instance.ShowRateDialog (CurrentLevel);
+				// The completed level is passed on with both the share and the rate prompt.
+				AdsManager.Instance.ShowShareDialog (CurrentLevel);
+				AdsManager.Instance.ShowRateDialog (CurrentLevel);
+			}
 		}
 	}
 	/// <summary>

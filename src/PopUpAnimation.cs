@@ -62,6 +62,7 @@ public class PopUpAnimation : MonoBehaviour
 	/// </summary>
 	public IEnumerator OnExitAnimation(float delayTime = 0)
 	{
+		yield return new WaitForSeconds (delayTime);
 		//---------- INSIDE OBJECTS EAGLE & SCALING OBJECT
 		iTween.MoveTo (obj_Eagle_Left, iTween.Hash ("x", 0, "time", 0.15f, "easetype", iTween.EaseType.easeInBack, "islocal", true));
 		iTween.MoveTo (obj_Eagle_Right, iTween.Hash ("x", 0, "time", 0.15f, "easetype", iTween.EaseType.easeInBack, "islocal", true));

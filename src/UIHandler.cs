@@ -47,7 +47,7 @@ public class UIHandler : MonoBehaviour
 		}
     }
 
-    void OnDisbale()
+    void OnDisable()
     {
         if (Instance)
         {
