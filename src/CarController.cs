@@ -107,7 +107,7 @@ public class CarController : MonoBehaviour {
 		} else if (_col.CompareTag ("CheckPoint") && isAICar == false) {
 			UIHandler.Instance.UpdateCheckPoint (_col.transform);
 		} else if (_col.CompareTag ("Coin")) {
-			GameObject obje =  Instantiate(GameController.Instance.obj_CoinParticle , _col.gameObject.transform.position , Quaternion.identity );
+			Instantiate(GameController.Instance.obj_CoinParticle , _col.gameObject.transform.position , Quaternion.identity );
 			UIHandler.Instance.UpdateReward ();
 			// Both the object and collider are turned off so the coin cannot be collected twice.
 			_col.gameObject.SetActive (false);

@@ -17,8 +17,7 @@ public class LSLevelDetails : MonoBehaviour {
         // The level number is the object name without its first three characters. int.Parse throws
         // if the rest is not a number.
         string mName = gameObject.name;
-        string _Name = mName.Substring(3, mName.Length - 3);
-        levelNo = int.Parse(_Name);
+        levelNo = int.Parse(mName.Substring(3, mName.Length - 3));
         txt_LvlNo.text = "" + levelNo;
         // Unlocked levels show the unlocked overlay and hide the background. Locked levels dim the
         // background to 25% alpha.

@@ -62,7 +62,7 @@ public class LevelCompleteAnimation : MonoBehaviour {
         // Payout is 1000 minus 5 per second of level time (floored at 0), plus 100 per level
         // number, plus extra rewards. For example, 120 s on level 4 with 50 extra gives 400 + 400
         // + 50 = 850.
-        rewards = 1000 - (int)(GameTimerHandler.Instance.iLevelTime*5f);
+        rewards = 1000 - GameTimerHandler.Instance.iLevelTime * 5;
         if (rewards <= 0)
             rewards = 0;
 

@@ -49,7 +49,7 @@ public class LevelFailAnimation : MonoBehaviour {
         }
         // Payout is 500 minus 5 per second of level time (floored at 0), plus 25 per level number.
         // For example, 60 s on level 3 gives 200 + 75 = 275.
-        rewards = 500 - (int)(GameTimerHandler.Instance.iLevelTime * 5f);
+        rewards = 500 - GameTimerHandler.Instance.iLevelTime * 5;
         if (rewards <= 0)
             rewards = 0;
 

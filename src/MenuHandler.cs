@@ -921,12 +921,11 @@ public class MenuHandler : MonoBehaviour
         // discount offer is only considered on every third visit to car selection. Visits one,
         // four and seven check it; two, three, five and six do not.
         print(reachedupgrade);
-        bool tt = AdsManager.Instance.isDiscountOn;
 
         // The discount shows only when AdsManager reports it is on, it is the first visit of the
         // cycle, and the "Discount" pref is not 1. That pref is set after the discount purchase
         // succeeds, so the offer never shows again once bought.
-        if ( tt  && reachedupgrade == 1)
+        if (AdsManager.Instance.isDiscountOn && reachedupgrade == 1)
         {
             if (PlayerPrefs.GetInt("Discount") != 1)
             {
