@@ -60,7 +60,7 @@ public class AchievementHandler : MonoBehaviour
 		{
 			ExternalInterfaceHandler.Instance.OnPGSRelatedCalls(eBUTTON_CALL_STATE.SubmitAchievement, 8);
 		}
-		if (StaticVariables.iUnlockedLevels >= 15)
+		if (StaticVariables.iUnlockedLevels >= StaticVariables.iTotalLevels)
 		{
 			ExternalInterfaceHandler.Instance.OnPGSRelatedCalls(eBUTTON_CALL_STATE.SubmitAchievement, 9);
 		}

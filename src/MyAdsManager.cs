@@ -200,8 +200,8 @@ public class MyAdsManager : MonoBehaviour
 	/// </summary>
 	public void VideoSucces_WatchandEarn()
 	{
-		// Coin amount and toast text both say 500; change them together.
-		Add_Coins (500);
+		// The toast text says 500, the value of iCoin_Free; change them together.
+		Add_Coins (StaticVariables.iCoin_Free);
 		ShowToastMsg ("Congratulations you got 500 Coins..");
 	}
 
