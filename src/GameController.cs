@@ -10,7 +10,7 @@ public class GameController : MonoBehaviour {
 	public GameObject[] _cars;
 
 
-	CharacterJoint[] _joinstInGame;
+	CharacterJoint[] _jointsInGame;
 	GameObject _EnabledCar;
 
 	void OnEnable() {
@@ -38,7 +38,7 @@ public class GameController : MonoBehaviour {
 		_EnabledCar.SetActive (true);
 		_scrCamera = FindObjectOfType <RCC_Camera>();
 		_scrCamera.playerCar = _EnabledCar.GetComponentInChildren<CameraRotationScripts>().transform;
-		_joinstInGame = _EnabledCar.GetComponentsInChildren<CharacterJoint> ();
+		_jointsInGame = _EnabledCar.GetComponentsInChildren<CharacterJoint> ();
 	}
 
 	int wayPointCount;
@@ -51,7 +51,7 @@ public class GameController : MonoBehaviour {
 
 
 	void SetJointAfterDelay() {
-		foreach (var joint in _joinstInGame) {
+		foreach (var joint in _jointsInGame) {
 			joint.breakForce = 25000 + ((StaticVariables.iSelectedCar - 1) * 500);
 			joint.breakTorque = 10000 + ((StaticVariables.iSelectedCar - 1)  * 500);
 		}

@@ -767,11 +767,11 @@ public class MenuHandler : MonoBehaviour
         //Repeat check for unlocked levels
         if (StaticVariables.mGameState == eGAMESTATE.LevelSelection)
         {
-            CheckForLevelVisibiliy();
+            CheckForLevelVisibility();
         }
     }
 
-    void CheckForLevelVisibiliy()
+    void CheckForLevelVisibility()
     {
         LSLevelDetails[] lvlInfoArray = FindObjectsOfType<LSLevelDetails>();
 

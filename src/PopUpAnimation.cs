@@ -28,7 +28,7 @@ public class PopUpAnimation : MonoBehaviour
 		obj_FadeObj.GetComponent<CanvasGroup> ().alpha = 0f;
 			yield return new WaitForSeconds (delayTime);
 
-			iTween.ValueTo (obj_FadeObj, iTween.Hash ("from", 0.0f, "to", 1.0f, "time", 0.15f, "easetype", iTween.EaseType.easeOutSine, "onupdate", "OnValueChangeFillAmount", "onupdatetarget", this.gameObject));
+			iTween.ValueTo (obj_FadeObj, iTween.Hash ("from", 0.0f, "to", 1.0f, "time", 0.15f, "easetype", iTween.EaseType.easeOutSine, "onupdate", "OnValueChangeAlpha", "onupdatetarget", this.gameObject));
 
 			// The panel slides to local y 0 over 0.5 s; the 0.55 s wait lets the easeOutBack
 			// overshoot settle before the inner pieces move.
@@ -50,9 +50,9 @@ public class PopUpAnimation : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Despite the name, this sets the CanvasGroup alpha; iTween calls it by this exact name.
+	/// Sets the CanvasGroup alpha; iTween calls it by this exact name.
 	/// </summary>
-	public void OnValueChangeFillAmount(float val)
+	public void OnValueChangeAlpha(float val)
 	{
 		obj_FadeObj.GetComponent<CanvasGroup> ().alpha = val;
 	}
@@ -73,7 +73,7 @@ public class PopUpAnimation : MonoBehaviour
 		iTween.MoveTo (obj_MoveCenterObject, iTween.Hash ("y", yPosStart, "time", 0.4f, "easetype", iTween.EaseType.easeInBack, "islocal", true));
 		yield return new WaitForSeconds (0.4f);
 		//-------------
-		iTween.ValueTo(obj_FadeObj, iTween.Hash("from", 1.0f,"to", 0.0f, "time", 0.15f,"easetype",iTween.EaseType.easeInSine,"onupdate","OnValueChangeFillAmount","onupdatetarget",this.gameObject));
+		iTween.ValueTo(obj_FadeObj, iTween.Hash("from", 1.0f,"to", 0.0f, "time", 0.15f,"easetype",iTween.EaseType.easeInSine,"onupdate","OnValueChangeAlpha","onupdatetarget",this.gameObject));
 				yield return new WaitForSeconds (0.15f);
 		//	-----------
 		this.gameObject.SetActive (false);
